@@ -1,0 +1,99 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Runtime.InteropServices;
+using System.Windows.Interop;
+using System.Diagnostics;
+using System.Data;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Reflection;
+using System.Windows.Navigation;
+
+namespace webConstruct
+{
+    /// <summary>
+    /// MainWindow.xaml 的交互逻辑
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        public MainWindow()
+        {
+            InitializeComponent();
+
+            fangWebbrowser.Navigating += WebBrowserMain_Navigating;
+            fangWebbrowser.Source = new Uri(Environment.CurrentDirectory + @"\web\index.html");
+
+            // Public members of the class assigned here become callable from the page script as
+            // window.external.
+            fangWebbrowser.ObjectForScripting = new OprateBasic();
+        }
+
+        private void Button_Click(object sender, RoutedEventArgs e)
+        {
+            
+        }
+        
+        /// <summary>
+        /// Silence is reapplied on every navigation because the underlying browser object may not
+        /// exist when the window is constructed.
+        /// </summary>
+        private void WebBrowserMain_Navigating(object sender, NavigatingCancelEventArgs e)
+        {
+            SetWebBrowserSilent(sender as WebBrowser, true);
+        }
+
+        private void SetWebBrowserSilent(WebBrowser webBrowser, bool silent)
+        {
+            // The WebBrowser control exposes no public Silent switch, so its private ActiveX field
+            // is read by reflection; if the field is absent or not yet created, nothing is
+            // changed.
+            var fld = typeof(WebBrowser).GetField("_axIWebBrowser2", System.Reflection.BindingFlags.Instance | BindingFlags.NonPublic);
+            if (fld != null)
+            {
+                var obj = fld.GetValue(webBrowser);
+                if (obj != null) obj.GetType().InvokeMember("Silent", BindingFlags.SetProperty, null, obj, new object[] { silent });
+            }
+        }
+    }
+
+    [ComVisible(true)]
+    public class OprateBasic
+    {
+        public void ExitApp()
+        {
+            Environment.Exit(0);
+            Process.GetCurrentProcess().Kill();
+        }
+        public void palymusic(String msg)
+        {
+            System.Windows.MessageBox.Show("WPF弹出框：" + msg);
+        }
+        
+        /// <summary>
+        /// Double quotes in names and values become single quotes; a null property value throws. A
+        /// trailing "fang": 1 entry closes the string, so no comma handling is needed.
+        /// </summary>
+        public static string Object2String(object object001)
+        {
+
+            string str = "{";
+            PropertyInfo[] p = object001.GetType().GetProperties();
+            foreach (var VARIABLE in p)
+            {
+
+
+                var key = VARIABLE.Name.Replace(@"""", "'");
+                var value = VARIABLE.GetValue(object001, null).ToString().Replace(@"""", "'");
+                str = str + @"""" + key + @""": """ + value + @""",";
+            }
+
+            str += @"""fang"": 1}";
+            return str;
+        }
+
+
+
+
+
+    }
+}
