@@ -1,0 +1,12 @@
+namespace questionGames
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            Test test = new Test();
+            test.TestRam();
+            test.testJason();
+        }
+    }
+}
