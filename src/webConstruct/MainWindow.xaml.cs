@@ -21,7 +21,7 @@ namespace webConstruct
             InitializeComponent();
 
             fangWebbrowser.Navigating += WebBrowserMain_Navigating;
-            fangWebbrowser.Source = new Uri(Environment.CurrentDirectory + @"\web\index.html");
+            fangWebbrowser.Source = new Uri(AppDomain.CurrentDomain.BaseDirectory + @"web\index.html");
 
             // Public members of the class assigned here become callable from the page script as
             // window.external.
@@ -70,7 +70,8 @@ namespace webConstruct
         }
         
         /// <summary>
-        /// Double quotes in names and values become single quotes; a null property value throws. A
+        /// Double quotes in names and values become single quotes, backslashes and control
+        /// characters in values are escaped; a null property value throws. A
         /// trailing "fang": 1 entry closes the string, so no comma handling is needed.
         /// </summary>
         public static string Object2String(object object001)
@@ -83,7 +84,8 @@ namespace webConstruct
 
 
                 var key = VARIABLE.Name.Replace(@"""", "'");
-                var value = VARIABLE.GetValue(object001, null).ToString().Replace(@"""", "'");
+                var value = VARIABLE.GetValue(object001, null).ToString().Replace(@"\", @"\\").Replace(@"""", "'");
+                value = System.Text.RegularExpressions.Regex.Replace(value, @"[\x00-\x1f]", m => @"\u" + ((int)m.Value[0]).ToString("x4"));
                 str = str + @"""" + key + @""": """ + value + @""",";
             }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Text.Json;
 using System.Text.RegularExpressions;
 using webConstruct;
 using Xunit;
@@ -35,6 +36,10 @@ namespace ProgramTests
             string str = OprateBasic.Object2String(new Sample { Name = "abc", Quote = "say \"hi\"" });
 
             Assert.Equal("{\"Name\": \"abc\",\"Quote\": \"say 'hi'\",\"fang\": 1}", str);
+
+            JsonElement root = JsonDocument.Parse(OprateBasic.Object2String(new Sample { Name = @"C:\web\index.html", Quote = "a\r\nb" })).RootElement;
+            Assert.Equal(@"C:\web\index.html", root.GetProperty("Name").GetString());
+            Assert.Equal("a\r\nb", root.GetProperty("Quote").GetString());
         }
 
         [Fact]
