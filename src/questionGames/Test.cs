@@ -13,14 +13,14 @@ namespace questionGames
             int num = 16;
             int i = 0;
 
-            List<int> lisi = new List<int>();
+            List<int> chosen = new List<int>();
             while (i < num)
             {
                 // A fresh Random per pass can repeat seeds, so duplicates are skipped and redrawn;
                 // num must not exceed max or this never ends.
                 int tmp = new Random().Next(max);
-                if (lisi.Contains(tmp)) continue;
-                lisi.Add(tmp);
+                if (chosen.Contains(tmp)) continue;
+                chosen.Add(tmp);
                 i++;
                 Console.WriteLine("被选中的号码" + tmp);
             }
