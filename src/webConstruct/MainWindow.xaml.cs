@@ -47,7 +47,7 @@ namespace webConstruct
             // The WebBrowser control exposes no public Silent switch, so its private ActiveX field
             // is read by reflection; if the field is absent or not yet created, nothing is
             // changed.
-            var fld = typeof(WebBrowser).GetField("_axIWebBrowser2", System.Reflection.BindingFlags.Instance | BindingFlags.NonPublic);
+            var fld = typeof(WebBrowser).GetField("_axIWebBrowser2", BindingFlags.Instance | BindingFlags.NonPublic);
             if (fld != null)
             {
                 var obj = fld.GetValue(webBrowser);
@@ -74,17 +74,17 @@ namespace webConstruct
         /// characters in values are escaped; a null property value throws. A
         /// trailing "fang": 1 entry closes the string, so no comma handling is needed.
         /// </summary>
-        public static string Object2String(object object001)
+        public static string Object2String(object obj)
         {
 
             string str = "{";
-            PropertyInfo[] p = object001.GetType().GetProperties();
-            foreach (var VARIABLE in p)
+            PropertyInfo[] properties = obj.GetType().GetProperties();
+            foreach (var property in properties)
             {
 
 
-                var key = VARIABLE.Name.Replace(@"""", "'");
-                var value = VARIABLE.GetValue(object001, null).ToString().Replace(@"\", @"\\").Replace(@"""", "'");
+                var key = property.Name.Replace(@"""", "'");
+                var value = property.GetValue(obj, null).ToString().Replace(@"\", @"\\").Replace(@"""", "'");
                 value = System.Text.RegularExpressions.Regex.Replace(value, @"[\x00-\x1f]", m => @"\u" + ((int)m.Value[0]).ToString("x4"));
                 str = str + @"""" + key + @""": """ + value + @""",";
             }
